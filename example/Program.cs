@@ -28,11 +28,14 @@ namespace WindowsFormsApplication3
             for (int k = 0; k < ps.cnt; k++)
             {
                 int t = (int)Math.Round(ps.T[k] * 100);
-                Robot best = robots[0];
+                Robot best = null;
+                double least = double.MaxValue;
                 foreach (Robot robot in robots)
                 {
-                    if (robot.totalDistanceToNewTarget(t, ps.X[k], ps.Y[k]) < best.totalDistanceToNewTarget(t, ps.X[k], ps.Y[k]))
+                    double distance = robot.totalDistanceToNewTarget(t, ps.X[k], ps.Y[k]);
+                    if (distance < least)
                     {
+                        least = distance;
                         best = robot;
                     }
                 }
@@ -42,7 +45,7 @@ namespace WindowsFormsApplication3
                 best.T_rcg[best.load_cnt] = ps.T[k];
                 best.time_scheduel();
                 ps.check[k] = true;
-                Console.WriteLine("点 {0} ({1},{2}) T={3} -> 机器人 {4}", k, ps.X[k], ps.Y[k], ps.T[k], Array.IndexOf(robots, best));
+                Console.WriteLine("点 {0} ({1},{2}) T={3:F2} -> 机器人 {4}", k, ps.X[k], ps.Y[k], ps.T[k], Array.IndexOf(robots, best));
             }
             Console.WriteLine("allchecked: {0}", ps.allchecked());
 
