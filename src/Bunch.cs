@@ -17,10 +17,10 @@ namespace WindowsFormsApplication3
 		{
 			double sum = 0;
 
-			for (int j = 0; j < cnt; j++) sum += (double)x[j];
+			for (int j = 0; j < cnt; j++) sum += x[j];
 
 			if (cnt != 0) {
-				ctr_x = sum / (double)cnt;
+				ctr_x = sum / cnt;
 			} else {
 				ctr_x = 0;
 			}
@@ -30,10 +30,10 @@ namespace WindowsFormsApplication3
 		public void set_ctr_y()
 		{
 			double sum = 0;
-			for (int j = 0; j < cnt; j++) sum += (double)y[j];
+			for (int j = 0; j < cnt; j++) sum += y[j];
 
 			if (cnt != 0) {
-				ctr_y = sum / (double)cnt;
+				ctr_y = sum / cnt;
 			} else {
 				ctr_y = 0;
 			}
