@@ -20,7 +20,7 @@ namespace WindowsFormsApplication3
             int _x = 0, _y = 0;//临时横纵坐标
             Random rnd = new Random();
             //相对时间
-            int limitation2 = (int)((h / s) * 100)+1;
+            int limitation = (int)((h / s) * 100)+1;
 
             for (int k = 0; k < this.cnt; )
             {
@@ -28,7 +28,7 @@ namespace WindowsFormsApplication3
                 _y = rnd.Next(y0, y1 + 1);
                 X[k] = _x;
                 Y[k] = _y;
-                T[k] = (rnd.Next(1, limitation2)) * 0.01;
+                T[k] = (rnd.Next(1, limitation)) * 0.01;
                 k = k + 1;
             }
         }
@@ -41,7 +41,7 @@ namespace WindowsFormsApplication3
             int x = 0, y = 0, i = 0;
             double distance = 0;
             //相对时间的上限
-            int limitation2 = (int)((h / s) * 100) + 1;
+            int limitation = (int)((h / s) * 100) + 1;
 
             while (i < this.cnt)
             {
@@ -52,7 +52,7 @@ namespace WindowsFormsApplication3
                 {
                     X[i] = x;
                     Y[i] = y;
-                    T[i] = (rnd.Next(1, limitation2)) * 0.01;
+                    T[i] = (rnd.Next(1, limitation)) * 0.01;
                     i = i + 1;
                 }
             }
@@ -64,18 +64,18 @@ namespace WindowsFormsApplication3
             //随机点设置
             Random rnd = new Random();
             int _x = 0, _y = 0, k = 0;
-            int falg5 = 0;
+            int in_circle = 0;
             int a;
 
 
 
             //相对时间的上限
-            int limitation2 = (int)((h / s) * 100)+1;
+            int limitation = (int)((h / s) * 100)+1;
 
 
             for (k = 0; k < cnt; k++)
             {
-                falg5 = 0;
+                in_circle = 0;
 
                 do
                 {
@@ -88,14 +88,14 @@ namespace WindowsFormsApplication3
                         //判断点是否落在某个圆内
                         if ((_x - x[a]) * (_x - x[a]) + (_y - y[a]) * (_y - y[a]) <= b[a] * b[a])
                         {
-                            falg5 = 1;
+                            in_circle = 1;
                             break;
                         }
                     }
-                }while (falg5 == 0);
+                }while (in_circle == 0);
                 X[k] = _x;
                 Y[k] = _y;
-                T[k] = (rnd.Next(1, limitation2)) * 0.01;
+                T[k] = (rnd.Next(1, limitation)) * 0.01;
            
             }
            
