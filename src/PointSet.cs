@@ -17,17 +17,14 @@ namespace WindowsFormsApplication3
         //随机分布点的构建
         public void generate_random(int x0, int x1, int y0, int y1,double s,int h)
         {
-            int _x = 0, _y = 0;//临时横纵坐标
             Random rnd = new Random();
             //相对时间
             int limitation = (int)((h / s) * 100)+1;
 
             for (int k = 0; k < this.cnt; )
             {
-                _x = rnd.Next(x0, x1 + 1);
-                _y = rnd.Next(y0, y1 + 1);
-                X[k] = _x;
-                Y[k] = _y;
+                X[k] = rnd.Next(x0, x1 + 1);
+                Y[k] = rnd.Next(y0, y1 + 1);
                 T[k] = (rnd.Next(1, limitation)) * 0.01;
                 k = k + 1;
             }
