@@ -103,10 +103,10 @@ namespace WindowsFormsApplication3
             {
                 if (tt > T_visit[i] && tt <= T_visit[i + 1])
                 {
-                    double delt_t = Math.Min(T_visit[i + 1] - tt, T_visit[i + 1] - T_visit[i] - T_wait[i]) * speed;
+                    double delt_distance = Math.Min(T_visit[i + 1] - tt, T_visit[i + 1] - T_visit[i] - T_wait[i]) * speed;
                     double delt_X = visit_X[i + 1] - visit_X[i];
                     double delt_Y = visit_Y[i + 1] - visit_Y[i];
-                    return visit_X[i + 1] - delt_t * delt_X / Math.Sqrt(delt_X * delt_X + delt_Y * delt_Y);
+                    return visit_X[i + 1] - delt_distance * delt_X / Math.Sqrt(delt_X * delt_X + delt_Y * delt_Y);
                 }
                 else continue;
             }
@@ -147,10 +147,10 @@ namespace WindowsFormsApplication3
             {
                 if (tt > T_visit[i] && tt <= T_visit[i + 1])
                 {
-                    double delt_t = Math.Min(T_visit[i + 1] - tt, T_visit[i + 1] - T_visit[i] - T_wait[i]) * speed;
+                    double delt_distance = Math.Min(T_visit[i + 1] - tt, T_visit[i + 1] - T_visit[i] - T_wait[i]) * speed;
                     double delt_X = visit_X[i + 1] - visit_X[i];
                     double delt_Y = visit_Y[i + 1] - visit_Y[i];
-                    return visit_Y[i + 1] - delt_t * delt_Y / Math.Sqrt(delt_X * delt_X + delt_Y * delt_Y);
+                    return visit_Y[i + 1] - delt_distance * delt_Y / Math.Sqrt(delt_X * delt_X + delt_Y * delt_Y);
                 }
                 else continue;
             }
